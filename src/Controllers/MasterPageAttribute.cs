@@ -1,0 +1,26 @@
+using System.Linq;
+using System.Web.Mvc;
+using TheMvcChat.Models;
+
+namespace TheMvcChat.Controllers
+{
+    class MasterPageData
+    {
+        public string Title { get; set; }
+    }
+
+    class MasterPageAttribute : ActionFilterAttribute
+    {
+        public override void OnActionExecuted(ActionExecutedContext filterContext)
+        {
+            var mDb = new ASPNETDBEntities();
+            filterContext.Controller.ViewData["Masterpage"] = new MasterPageData()
+            {
+                Title = "Front Page"
+            };
+            var rooms = mDb.ChatRooms.Select(room => room.Name );
+            filterContext.Controller.ViewData["Masterpage.RoomList"] = rooms.ToList();
+            base.OnActionExecuted(filterContext);
+        }
+    }
+}

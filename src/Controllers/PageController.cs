@@ -1,0 +1,25 @@
+using System.Linq;
+using System.Linq.Expressions;
+using System.Web.Mvc;
+using TheMvcChat.Models;
+
+namespace TheMvcChat.Controllers
+{
+    public class PageController : Controller
+    {
+        private ASPNETDBEntities mDb = new ASPNETDBEntities();
+
+        [MasterPage]
+        public ActionResult FrontPage()
+        {
+            var users = mDb.aspnet_Users.Select(user => user.UserName );
+            return View(users.ToList());
+        }
+
+        [MasterPage]
+        public ActionResult CreateChat()
+        {
+            return View();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Data.Objects;
+
+namespace TheMvcChat.Models
+{
+    public partial class ASPNETDBEntities
+    {
+    }
+}
