@@ -11,10 +11,110 @@ using System;
 using System.ComponentModel;
 using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
+using System.Data.Objects;
 using System.Xml.Serialization;
+
+[assembly: EdmSchemaAttribute()]
+#region EDM Relationship Metadata
+
+[assembly: EdmRelationshipAttribute("ASPNETDBModel", "FK__aspnet_Us__Appli__0DAF0CB0", "aspnet_Applications", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(TheMvcChat.Models.aspnet_Applications), "aspnet_Users", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(TheMvcChat.Models.aspnet_Users), true)]
+[assembly: EdmRelationshipAttribute("ASPNETDBModel", "FK__aspnet_Me__UserI__22AA2996", "aspnet_Users", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(TheMvcChat.Models.aspnet_Users), "aspnet_Membership", System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(TheMvcChat.Models.aspnet_Membership), true)]
+[assembly: EdmRelationshipAttribute("ASPNETDBModel", "FK__aspnet_Pe__UserI__693CA210", "aspnet_Users", System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(TheMvcChat.Models.aspnet_Users), "aspnet_PersonalizationPerUser", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(TheMvcChat.Models.aspnet_PersonalizationPerUser), true)]
+[assembly: EdmRelationshipAttribute("ASPNETDBModel", "FK__aspnet_Pr__UserI__38996AB5", "aspnet_Users", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(TheMvcChat.Models.aspnet_Users), "aspnet_Profile", System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(TheMvcChat.Models.aspnet_Profile), true)]
+[assembly: EdmRelationshipAttribute("ASPNETDBModel", "FK_Message_aspnet_Users", "aspnet_Users", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(TheMvcChat.Models.aspnet_Users), "Message", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(TheMvcChat.Models.Message), true)]
+[assembly: EdmRelationshipAttribute("ASPNETDBModel", "FK_Profile_aspnet_Users", "aspnet_Users", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(TheMvcChat.Models.aspnet_Users), "Profile", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(TheMvcChat.Models.Profile), true)]
+[assembly: EdmRelationshipAttribute("ASPNETDBModel", "FK_Message_ChatRoom", "ChatRoom", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(TheMvcChat.Models.ChatRoom), "Message", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(TheMvcChat.Models.Message), true)]
+[assembly: EdmRelationshipAttribute("ASPNETDBModel", "FK_Profile_ChatRoom", "ChatRoom", System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(TheMvcChat.Models.ChatRoom), "Profile", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(TheMvcChat.Models.Profile), true)]
+[assembly: EdmRelationshipAttribute("ASPNETDBModel", "aspnet_UsersInRoles", "aspnet_Roles", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(TheMvcChat.Models.aspnet_Roles), "aspnet_Users", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(TheMvcChat.Models.aspnet_Users))]
+
+#endregion
 
 namespace TheMvcChat.Models
 {
+    #region Contexts
+    
+    /// <summary>
+    /// No Metadata Documentation available.
+    /// </summary>
+    public partial class ASPNETDBEntities : ObjectContext
+    {
+        #region Constructors
+    
+        /// <summary>
+        /// Initializes a new ASPNETDBEntities object using the connection string found in the 'ASPNETDBEntities' section of the application configuration file.
+        /// </summary>
+        public ASPNETDBEntities() : base("name=ASPNETDBEntities", "ASPNETDBEntities")
+        {
+            this.ContextOptions.LazyLoadingEnabled = true;
+            OnContextCreated();
+        }
+
+        #endregion
+    
+        #region Partial Methods
+    
+        partial void OnContextCreated();
+    
+        #endregion
+    
+        #region ObjectSet Properties
+    
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        public ObjectSet<aspnet_Users> aspnet_Users
+        {
+            get
+            {
+                if ((_aspnet_Users == null))
+                {
+                    _aspnet_Users = base.CreateObjectSet<aspnet_Users>("aspnet_Users");
+                }
+                return _aspnet_Users;
+            }
+        }
+        private ObjectSet<aspnet_Users> _aspnet_Users;
+    
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        public ObjectSet<ChatRoom> ChatRooms
+        {
+            get
+            {
+                if ((_ChatRooms == null))
+                {
+                    _ChatRooms = base.CreateObjectSet<ChatRoom>("ChatRooms");
+                }
+                return _ChatRooms;
+            }
+        }
+        private ObjectSet<ChatRoom> _ChatRooms;
+
+        #endregion
+        #region AddTo Methods
+    
+        /// <summary>
+        /// Deprecated Method for adding a new object to the ChatRooms EntitySet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
+        /// </summary>
+        public void AddToChatRooms(ChatRoom chatRoom)
+        {
+            base.AddObject("ChatRooms", chatRoom);
+        }
+    
+        /// <summary>
+        /// Deprecated Method for adding a new object to the Messages EntitySet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
+        /// </summary>
+        public void AddToMessages(Message message)
+        {
+            base.AddObject("Messages", message);
+        }
+
+        #endregion
+    }
+
+    #endregion
+    
     #region Entities
     
     /// <summary>
@@ -575,6 +675,206 @@ namespace TheMvcChat.Models
             }
         }
         private global::System.Byte[] _definition;
+
+        #endregion
+    }
+
+    /// <summary>
+    /// No Metadata Documentation available.
+    /// </summary>
+    [EdmEntityTypeAttribute(NamespaceName="ASPNETDBModel", Name="aspnet_Applications")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public class aspnet_Applications : EntityObject
+    {
+        #region Primitive Properties
+    
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid ApplicationId
+        {
+            get
+            {
+                return _ApplicationId;
+            }
+            set
+            {
+                if (_ApplicationId != value)
+                {
+                    ReportPropertyChanging("ApplicationId");
+                    _ApplicationId = StructuralObject.SetValidValue(value);
+                    ReportPropertyChanged("ApplicationId");
+                }
+            }
+        }
+        private global::System.Guid _ApplicationId;
+
+        #endregion
+    }
+
+    /// <summary>
+    /// No Metadata Documentation available.
+    /// </summary>
+    [EdmEntityTypeAttribute(NamespaceName="ASPNETDBModel", Name="aspnet_Membership")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public class aspnet_Membership : EntityObject
+    {
+        #region Primitive Properties
+    
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid UserId
+        {
+            get
+            {
+                return _UserId;
+            }
+            set
+            {
+                if (_UserId != value)
+                {
+                    ReportPropertyChanging("UserId");
+                    _UserId = StructuralObject.SetValidValue(value);
+                    ReportPropertyChanged("UserId");
+                }
+            }
+        }
+        private global::System.Guid _UserId;
+
+        #endregion
+    }
+
+    /// <summary>
+    /// No Metadata Documentation available.
+    /// </summary>
+    [EdmEntityTypeAttribute(NamespaceName="ASPNETDBModel", Name="aspnet_PersonalizationPerUser")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public class aspnet_PersonalizationPerUser : EntityObject
+    {
+        #region Primitive Properties
+    
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid Id
+        {
+            get
+            {
+                return _Id;
+            }
+            set
+            {
+                if (_Id != value)
+                {
+                    ReportPropertyChanging("Id");
+                    _Id = StructuralObject.SetValidValue(value);
+                    ReportPropertyChanged("Id");
+                }
+            }
+        }
+        private global::System.Guid _Id;
+
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Guid> UserId
+        {
+            get
+            {
+                return _UserId;
+            }
+            set
+            {
+                ReportPropertyChanging("UserId");
+                _UserId = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("UserId");
+            }
+        }
+        private Nullable<global::System.Guid> _UserId;
+
+        #endregion
+    }
+
+    /// <summary>
+    /// No Metadata Documentation available.
+    /// </summary>
+    [EdmEntityTypeAttribute(NamespaceName="ASPNETDBModel", Name="aspnet_Profile")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public class aspnet_Profile : EntityObject
+    {
+        #region Primitive Properties
+    
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid UserId
+        {
+            get
+            {
+                return _UserId;
+            }
+            set
+            {
+                if (_UserId != value)
+                {
+                    ReportPropertyChanging("UserId");
+                    _UserId = StructuralObject.SetValidValue(value);
+                    ReportPropertyChanged("UserId");
+                }
+            }
+        }
+        private global::System.Guid _UserId;
+
+        #endregion
+    }
+
+    /// <summary>
+    /// No Metadata Documentation available.
+    /// </summary>
+    [EdmEntityTypeAttribute(NamespaceName="ASPNETDBModel", Name="aspnet_Roles")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public class aspnet_Roles : EntityObject
+    {
+        #region Primitive Properties
+    
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid RoleId
+        {
+            get
+            {
+                return _RoleId;
+            }
+            set
+            {
+                if (_RoleId != value)
+                {
+                    ReportPropertyChanging("RoleId");
+                    _RoleId = StructuralObject.SetValidValue(value);
+                    ReportPropertyChanged("RoleId");
+                }
+            }
+        }
+        private global::System.Guid _RoleId;
 
         #endregion
     }

@@ -1,0 +1,24 @@
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+
+namespace TheMvcChat
+{
+    public class MvcApplication : HttpApplication
+    {
+        public static void RegisterRoutes(RouteCollection routes)
+        {
+            routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
+            routes.MapRoute(
+                "Default",
+                "{controller}/{action}/{id}",
+                new { controller = "Page", action = "FrontPage", id = UrlParameter.Optional }
+            );
+        }
+
+        protected void Application_Start()
+        {
+            RegisterRoutes(RouteTable.Routes);
+        }
+    }
+}
