@@ -64,5 +64,46 @@ namespace TheMvcChat.Tests
             Assert.Contains("<li>" + user + "</li>", page);
         }
 
+        [Fact]
+        public async Task RoomListIsJsonOfRoomNames()
+        {
+            var room = Unique("room");
+            Scalar("INSERT INTO \"ChatRoom\" VALUES (gen_random_uuid(), @p0, 'from psql')", room);
+
+            var names = JsonSerializer.Deserialize<string[]>(await Client().GetStringAsync("Chat/Room"));
+
+            Assert.Contains(room, names);
+        }
+
+        [Fact]
+        public async Task PutRoomCreatesItOnceWith201()
+        {
+            var client = Client();
+            var room = Unique("room");
+
+            var first = await Send(client, HttpMethod.Put, "Chat/Room", "room", room, "beskrivelse", "talk");
+            var second = await Send(client, HttpMethod.Put, "Chat/Room", "room", room, "beskrivelse", "again");
+
+            Assert.Equal(HttpStatusCode.Created, first.StatusCode);
+            Assert.Equal(HttpStatusCode.OK, second.StatusCode);
+            Assert.Equal(1, RoomCount(room));
+            Assert.Equal("talk", Scalar("SELECT \"Beskrivelse\" FROM \"ChatRoom\" WHERE \"Name\" = @p0", room));
+        }
+
+        [Fact]
+        public async Task CreateChatFormCreatesRoomThroughPut()
+        {
+            var client = Client();
+            var room = Unique("room");
+
+            var page = await client.GetStringAsync("Page/CreateChat");
+            var response = await Send(client, HttpMethod.Post, "Chat/Room", "X-HTTP-Method-Override", "PUT", "room", room, "beskrivelse", "talk");
+
+            Assert.Contains("<form action=\"/Chat/Room\" method=\"post\">", page);
+            Assert.Contains("name=\"X-HTTP-Method-Override\" type=\"hidden\" value=\"PUT\"", page);
+            Assert.Equal(HttpStatusCode.Created, response.StatusCode);
+            Assert.Contains("<li>" + room + "</li>", await client.GetStringAsync("Page/CreateChat"));
+        }
+
     }
 }
