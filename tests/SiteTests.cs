@@ -91,6 +91,21 @@ namespace TheMvcChat.Tests
         }
 
         [Fact]
+        public async Task PutMessageStoresItForTheSignedInUserAndRoom()
+        {
+            string user = Unique("user"), room = Unique("room");
+            var client = await Registered(user);
+            await Send(client, HttpMethod.Put, "Chat/Room", "room", room, "beskrivelse", "talk");
+
+            var response = await Send(client, HttpMethod.Put, "Chat/Message", "room", room, "message", "hello there");
+
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"Message\" m JOIN \"aspnet_Users\" u ON u.\"UserId\" = m.\"UserId\" "
+                + "JOIN \"ChatRoom\" c ON c.\"ChatRoomId\" = m.\"ChatRoomId\" WHERE u.\"UserName\" = @p0 AND c.\"Name\" = @p1 "
+                + "AND m.\"Message\" = 'hello there' AND m.\"Time\" > now()::timestamp - interval '5 minutes'", user, room));
+        }
+
+        [Fact]
         public async Task CreateChatFormCreatesRoomThroughPut()
         {
             var client = Client();
@@ -105,5 +120,86 @@ namespace TheMvcChat.Tests
             Assert.Contains("<li>" + room + "</li>", await client.GetStringAsync("Page/CreateChat"));
         }
 
+        [Fact]
+        public async Task RegisterSignsInAndListsTheNewUser()
+        {
+            var user = Unique("user");
+            var client = Client();
+
+            var response = await Send(client, HttpMethod.Post, "Account/Register", "UserName", user, "Email", "a@example.org", "Password", "secret1");
+
+            Assert.Equal("/", response.Headers.Location.OriginalString);
+            var page = await client.GetStringAsync("/");
+            Assert.Contains("<li>" + user + "</li>", page);
+            Assert.Contains(user + ":", page);
+            Assert.Contains("Log off", page);
+        }
+
+        [Fact]
+        public async Task RegisterRefusesTakenNameAndShortPassword()
+        {
+            var user = Unique("user");
+            await Registered(user);
+
+            var taken = await (await Send(Client(), HttpMethod.Post, "Account/Register", "UserName", user, "Email", "", "Password", "secret1")).Content.ReadAsStringAsync();
+            var shortPassword = await (await Send(Client(), HttpMethod.Post, "Account/Register", "UserName", Unique("user"), "Email", "", "Password", "abc")).Content.ReadAsStringAsync();
+
+            Assert.Contains("That user name is already taken.", taken);
+            Assert.Contains("The password is not valid.", shortPassword);
+            Assert.Contains("at least 6 characters", shortPassword);
+        }
+
+        [Fact]
+        public async Task LogOnFollowsOnlyLocalReturnUrls()
+        {
+            var user = Unique("user");
+            await Registered(user);
+
+            var local = await LogOn(Client(), user, "secret1", "?ReturnUrl=%2FPage%2FCreateChat");
+            var foreign = await LogOn(Client(), user, "secret1", "?ReturnUrl=http%3A%2F%2Fexample.org%2F");
+            var client = Client();
+            var plain = await LogOn(client, user, "secret1");
+            var wrong = await LogOn(Client(), user, "wrong-password");
+
+            Assert.Equal("/Page/CreateChat", local.Headers.Location.OriginalString);
+            Assert.Equal("/Home/Index", foreign.Headers.Location.OriginalString);
+            Assert.Equal("/Home/Index", plain.Headers.Location.OriginalString);
+            var home = await client.GetAsync("Home/Index");
+            Assert.Equal("/", home.Headers.Location.OriginalString);
+            Assert.Contains(user + ":", await client.GetStringAsync("/"));
+            Assert.Contains("The user name or password provided is incorrect.", await wrong.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task LogOffSignsOutAndGoesToTheFrontPage()
+        {
+            var user = Unique("user");
+            var client = await Registered(user);
+
+            var response = await client.GetAsync("Account/LogOff");
+
+            Assert.Equal("/Home/Index", response.Headers.Location.OriginalString);
+            var page = await client.GetStringAsync("/");
+            Assert.DoesNotContain(user + ":", page);
+            Assert.Contains("Log on", page);
+        }
+
+        [Fact]
+        public async Task ChangePasswordNeedsSignInAndTheCurrentPassword()
+        {
+            var user = Unique("user");
+            var anonymous = await Client().GetAsync("Account/ChangePassword");
+            var client = await Registered(user);
+
+            var wrong = await Send(client, HttpMethod.Post, "Account/ChangePassword", "OldPassword", "wrong-password", "NewPassword", "secret2");
+            var right = await Send(client, HttpMethod.Post, "Account/ChangePassword", "OldPassword", "secret1", "NewPassword", "secret2");
+
+            Assert.StartsWith("/Account/LogOn?ReturnUrl=", anonymous.Headers.Location.OriginalString);
+            Assert.Contains("The current password is incorrect or the new password is invalid.", await wrong.Content.ReadAsStringAsync());
+            Assert.Equal("/Account/ChangePasswordSuccess", right.Headers.Location.OriginalString);
+            Assert.Contains("Your password has been changed.", await client.GetStringAsync("Account/ChangePasswordSuccess"));
+            Assert.Equal(HttpStatusCode.Found, (await LogOn(Client(), user, "secret2")).StatusCode);
+            Assert.Equal(HttpStatusCode.OK, (await LogOn(Client(), user, "secret1")).StatusCode);
+        }
     }
 }

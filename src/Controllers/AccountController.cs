@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Objects.DataClasses;
 using System.Web.Mvc;
+using System.Web.Routing;
 using System.Web.Security;
 using System.Linq.Expressions;
 using List = System.Collections.Generic.List< string >;
@@ -15,6 +16,13 @@ namespace TheMvcChat.Controllers
 
         public IFormsAuthenticationService FormsService { get; set; }
         public IMembershipService MembershipService { get; set; }
+
+        protected override void Initialize(RequestContext requestContext)
+        {
+            if (FormsService == null) { FormsService = new FormsAuthenticationService(); }
+            if (MembershipService == null) { MembershipService = new AccountMembershipService(); }
+            base.Initialize(requestContext);
+        }
 
         [MasterPage]
         public ActionResult LogOn()
