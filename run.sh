@@ -17,7 +17,7 @@ install() {
 
 database() {
     local version
-    version=$(pg_lsclusters -h | awk '$2 == "main" { print $1; exit }')
+    version=$(pg_lsclusters -h | awk '$2 == "main" { v = $1 } END { print v }')
     pg_ctlcluster "$version" main start 2>/dev/null || true
     for _ in $(seq 30); do su postgres -c "psql -qtAc 'SELECT 1'" >/dev/null 2>&1 && break; sleep 1; done
     if [ -z "$(su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname = '$db'\"")" ]; then
