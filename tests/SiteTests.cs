@@ -53,9 +53,9 @@ namespace TheMvcChat.Tests
         {
             string room = Unique("room"), user = Unique("user");
             Scalar("INSERT INTO \"ChatRoom\" VALUES (gen_random_uuid(), @p0, 'from psql')", room);
-            Scalar("INSERT INTO \"aspnet_Applications\" VALUES (@p0, @p1, @p1, NULL)", Guid.NewGuid(), Unique("app"));
-            Scalar("INSERT INTO \"aspnet_Users\" SELECT \"ApplicationId\", gen_random_uuid(), @p0, @p0, NULL, false, now() "
-                + "FROM \"aspnet_Applications\" LIMIT 1", user);
+            var application = Guid.NewGuid();
+            Scalar("INSERT INTO \"aspnet_Applications\" VALUES (@p0, @p1, @p1, NULL)", application, Unique("app"));
+            Scalar("INSERT INTO \"aspnet_Users\" VALUES (@p0, gen_random_uuid(), @p1, @p1, NULL, false, now())", application, user);
 
             var page = await Client().GetStringAsync("/");
 
