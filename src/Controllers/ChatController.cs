@@ -16,7 +16,12 @@ namespace TheMvcChat.Controllers
         {
             string userName = Membership.GetUser().UserName;
             var userGuid = mDb.aspnet_Users.Where(user => user.UserName == userName).Select(user => user.UserId).Single();
-            var roomGuid = mDb.ChatRooms.Where(r => r.Name == room).Select(r=> r.ChatRoomId).Single();
+            var roomGuid = mDb.ChatRooms.Where(r => r.Name == room).Select(r=> r.ChatRoomId).SingleOrDefault();
+            if (roomGuid == Guid.Empty)
+            {
+                this.Response.StatusCode = 404;
+                return new EmptyResult();
+            }
             mDb.AddToMessages(new Message()
             {
                 ChatRoomId = roomGuid,
@@ -53,5 +58,10 @@ namespace TheMvcChat.Controllers
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) mDb.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

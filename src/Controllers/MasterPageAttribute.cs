@@ -13,13 +13,15 @@ namespace TheMvcChat.Controllers
     {
         public override void OnActionExecuted(ActionExecutedContext filterContext)
         {
-            var mDb = new ASPNETDBEntities();
-            filterContext.Controller.ViewData["Masterpage"] = new MasterPageData()
+            using (var mDb = new ASPNETDBEntities())
             {
-                Title = "Front Page"
-            };
-            var rooms = mDb.ChatRooms.Select(room => room.Name );
-            filterContext.Controller.ViewData["Masterpage.RoomList"] = rooms.ToList();
+                filterContext.Controller.ViewData["Masterpage"] = new MasterPageData()
+                {
+                    Title = "Front Page"
+                };
+                var rooms = mDb.ChatRooms.Select(room => room.Name );
+                filterContext.Controller.ViewData["Masterpage.RoomList"] = rooms.ToList();
+            }
             base.OnActionExecuted(filterContext);
         }
     }

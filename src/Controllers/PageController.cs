@@ -21,5 +21,11 @@ namespace TheMvcChat.Controllers
         {
             return View();
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) mDb.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }
