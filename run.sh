@@ -18,7 +18,11 @@ install() {
 database() {
     local version
     version=$(pg_lsclusters -h | awk '$2 == "main" { v = $1 } END { print v }')
-    pg_ctlcluster "$version" main start 2>/dev/null || true
+    if ! pg_ctlcluster "$version" main status >/dev/null 2>&1; then
+        # a server that is gone (a machine restored from a snapshot) leaves its socket lock, whose pid may be alive again
+        rm -f /var/run/postgresql/.s.PGSQL.*.lock
+        pg_ctlcluster "$version" main start
+    fi
     for _ in $(seq 30); do su postgres -c "psql -qtAc 'SELECT 1'" >/dev/null 2>&1 && break; sleep 1; done
     if [ -z "$(su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname = '$db'\"")" ]; then
         su postgres -c "psql -qc \"CREATE ROLE $db LOGIN PASSWORD '$db'\"" 2>/dev/null || true
