@@ -13,13 +13,13 @@ namespace TheMvcChat.Controllers
     {
         public override void OnActionExecuted(ActionExecutedContext filterContext)
         {
-            using (var mDb = new ASPNETDBEntities())
+            using (var db = new ASPNETDBEntities())
             {
                 filterContext.Controller.ViewData["Masterpage"] = new MasterPageData()
                 {
                     Title = "Front Page"
                 };
-                var rooms = mDb.ChatRooms.Select(room => room.Name );
+                var rooms = db.ChatRooms.Select(room => room.Name );
                 filterContext.Controller.ViewData["Masterpage.RoomList"] = rooms.ToList();
             }
             base.OnActionExecuted(filterContext);
