@@ -1,11 +1,7 @@
 using System;
-using System.Collections.Generic;
-using System.Data.Objects.DataClasses;
 using System.Web.Mvc;
 using System.Web.Routing;
 using System.Web.Security;
-using System.Linq.Expressions;
-using List = System.Collections.Generic.List< string >;
 using TheMvcChat.Models;
 
 namespace TheMvcChat.Controllers

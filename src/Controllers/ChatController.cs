@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Web.Mvc;
-using System.Linq.Expressions;
 using TheMvcChat.Models;
 using System.Web.Security;
 

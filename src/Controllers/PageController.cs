@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Linq.Expressions;
 using System.Web.Mvc;
 using TheMvcChat.Models;
 

@@ -1,5 +1,3 @@
-using System.Data.Objects;
-
 namespace TheMvcChat.Models
 {
     public partial class ASPNETDBEntities

@@ -1,6 +1,4 @@
 using System.Web.Security;
-using System.Web.Mvc;
-using System.Linq.Expressions;
 
 namespace TheMvcChat.Models
 {
