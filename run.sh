@@ -33,7 +33,12 @@ database() {
 
 stop() {
     for name in nginx fastcgi; do
-        if [ -f "$run/$name.pid" ]; then kill "$(cat "$run/$name.pid")" 2>/dev/null || true; rm -f "$run/$name.pid"; fi
+        if [ -f "$run/$name.pid" ]; then
+            pid=$(cat "$run/$name.pid")
+            kill "$pid" 2>/dev/null || true
+            while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done # its port is free only once it is gone
+            rm -f "$run/$name.pid"
+        fi
     done
 }
 
