@@ -32,6 +32,7 @@ database() {
 }
 
 stop() {
+    local pid
     for name in nginx fastcgi; do
         if [ -f "$run/$name.pid" ]; then
             pid=$(cat "$run/$name.pid")
